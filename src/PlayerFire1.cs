@@ -1419,9 +1419,7 @@ public class PlayerFire1 : MonoBehaviour {
 				Destroy(hit.collider.gameObject, 1.3f);
 			}
 			
-			// This handler resets the count to 1 while the others reset it to 2, so the next kill
-			// through any handler needs one hit fewer.
-			enemyPower=1;
+			enemyPower=2;
 		}
 		
 	}
@@ -1443,7 +1441,7 @@ public class PlayerFire1 : MonoBehaviour {
 			hit.collider.gameObject.animation["MRG_Daying_on_belt"].layer = 3;
 			hit.collider.animation["MRG_Daying_on_belt"].speed = 0.5f;
 			hit.collider.gameObject.animation.Play("MRG_Daying_on_belt");
-			
+			enemyPower=2;
 		}
 	}
 	
