@@ -49,7 +49,7 @@ public static class Level {
 
 		// Enemies in a row ahead of the camera; surfaces, a Health pickup and an untagged target around it,
 		// every 45 degrees.
-		var tags = "StaticEnemyRifle PatrolEnemy StaticEnemyGun SniperLyingEnemy SniperEnemy ParachuteEnemy Rocket1".Split();
+		var tags = "StaticEnemyRifle PatrolEnemy Rocket1 StaticEnemyGun SniperLyingEnemy SniperEnemy ParachuteEnemy".Split();
 		for (int i = 0; i < tags.Length; i++) {
 			var enemy = Model(tags[i], true, deathClips.Select(clip => (clip, 1f)).ToArray());
 			enemy.tag = tags[i];
