@@ -92,7 +92,7 @@ public static class Host {
 		while ((line = Console.ReadLine()) != null) {
 			try {
 				Console.Write(Run(line));
-			} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is NullReferenceException) {
+			} catch (Exception) {
 				Console.WriteLine("bad input: " + line);
 			}
 		}
