@@ -1,6 +1,5 @@
 // Stand-in for the Unity 4 engine, not Unity: the immediate-mode GUI, which keeps the frame's calls for
 // the host to print, with only the members that the game's scripts, the example and the tests call.
-using System.Linq;
 
 namespace UnityEngine {
 	public class Texture : Object {
