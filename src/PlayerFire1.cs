@@ -1326,7 +1326,7 @@ public class PlayerFire1 : MonoBehaviour {
 		GameObject bp = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
 		Destroy(bp, 0.5f);
 		enemyPower=enemyPower-2;
-		if(enemyPower == 0)
+		if(enemyPower <= 0)
 		{
 			hit.collider.enabled=false;
 			audio.PlayOneShot(enemyDie1, 2);
@@ -1346,7 +1346,7 @@ public class PlayerFire1 : MonoBehaviour {
 		GameObject bp = (GameObject)Instantiate(bloodEffect, hit.point, transform.rotation);
 		Destroy(bp, 0.5f);
 		enemyPower=enemyPower-2;
-		if(enemyPower == 0)
+		if(enemyPower <= 0)
 		{
 			hit.collider.enabled=false;
 			explosion = (GameObject) Instantiate(carExplosion,hit.point,transform.rotation);

@@ -161,6 +161,11 @@ public class WeaponTests {
 		var sniperKill = Run("wait 1.1", Fire, "call HitSniperEnemy_RL");
 		Assert.Contains("spawned enemyRegdollPrefab(Clone)", sniperKill);
 		Assert.Contains("destroyed PatrolEnemy", sniperKill);
+		// After one gun hit the rocket's hit still kills, and the count starts again.
+		Run(Gun, "wait 0.2", Fire, "call HitStaticEnemyRifle_RL");
+		Assert.False(Find("Rocket1").GetComponent<CapsuleCollider>().enabled);
+		Run("wait 0.2", Fire, "wait 0.2", Fire);
+		Assert.False(Find("StaticEnemyGun").GetComponent<CapsuleCollider>().enabled);
 
 		Player.isPlayLevelExplosion = false;
 		Run("call LevelExplosionTrue", "call ActivateNextZombiesCollection");
