@@ -773,11 +773,12 @@ public class PlayerFire1 : MonoBehaviour {
 		
 		
 		
-		// Resume sets volume and timeScale back to 1; the pause button had set both to 0.
+		// Resume sets timeScale back to 1, and the volume too unless sound is off; the pause button
+		// had set both to 0.
 		if (GUI.Button(new Rect(SW*0.39f, SH*0.45f, SW*0.2f, SH*0.07f), string.Empty,guiSkin.customStyles[8]))
 		{
 			
-			AudioListener.volume = 1;
+			if(PlayerPrefs.GetString("SoundOn")=="True") AudioListener.volume = 1;
 			if(PlayerPrefs.GetString("SoundOn")=="True") audio.PlayOneShot(buttonClick, 2);
 			
 			Time.timeScale = 1;

@@ -48,6 +48,12 @@ public class ScreenTests {
 		Assert.Contains("load level 4", restart);
 		Start(4);
 		Assert.Contains("load level 1", Run(Pause, "click 600 500"));
+
+		PlayerPrefs.SetString("SoundOn", "False");
+		Start(4);
+		Run(Pause, "click 600 340");
+		Assert.Equal(0, AudioListener.volume);
+		PlayerPrefs.SetString("SoundOn", "True");
 	}
 
 	[Fact]
