@@ -538,7 +538,7 @@ public class PlayerFire1 : MonoBehaviour {
 			print ("Yessssss");
 			GUI.DrawTexture (new Rect(Screen.width*0.3f, Screen.height*0.16f, Screen.width*0.4f, Screen.height*0.8f), levelClear);
 			if(LevelCompleteCondition){
-				PlayerPrefs.SetInt ("LevelClear", 0);
+				PlayerPrefs.SetInt ("LevelClear", 1);
 				LevelCompleteCondition = false;
 			}
 			Time.timeScale=0;
@@ -565,7 +565,7 @@ public class PlayerFire1 : MonoBehaviour {
 			print ("Yessssss");
 			GUI.DrawTexture (new Rect(Screen.width*0.3f, Screen.height*0.16f, Screen.width*0.4f, Screen.height*0.8f), levelClear);
 			if(LevelCompleteCondition){
-				PlayerPrefs.SetInt ("LevelClear", 0);
+				PlayerPrefs.SetInt ("LevelClear", 1);
 				LevelCompleteCondition = false;
 			}
 			Time.timeScale=0;
@@ -589,7 +589,7 @@ public class PlayerFire1 : MonoBehaviour {
 		if (army2==true && Control_bool ==true){
 			GUI.DrawTexture (new Rect(Screen.width*0.3f, Screen.height*0.16f, Screen.width*0.4f, Screen.height*0.8f), levelClear);
 			if(LevelCompleteCondition){
-				PlayerPrefs.SetInt ("LevelClear", 0);
+				PlayerPrefs.SetInt ("LevelClear", 1);
 				LevelCompleteCondition = false;
 			}
 			Time.timeScale=0;

@@ -84,7 +84,7 @@ public class ScreenTests {
 		PlayerFire1.Level1Objectives = 3;
 		var clear = Run("", "");
 		Assert.Contains("texture (384.0, 115.2, 512.0, 576.0) levelClear", clear);
-		Assert.Equal(1, Count(clear, "prefs LevelClear = 0"));
+		Assert.Equal(1, Count(clear, "prefs LevelClear = 1"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(Player.fpcScript.enabled || Player.RadarObject.activeSelf);
 		Assert.Contains("load level 1", Run("click 600 510"));
