@@ -1560,8 +1560,8 @@ public class PlayerFire1 : MonoBehaviour {
 	}
 
 	public virtual void BuildingFire() {
-		GameObject bsp = (GameObject)Instantiate (prefabBuildingSmoke ,hit.collider.transform.position, hit.collider.transform.rotation);
-		GameObject bfp = (GameObject)Instantiate (prefabBuildingFire ,hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate (prefabBuildingSmoke ,hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate (prefabBuildingFire ,hit.collider.transform.position, hit.collider.transform.rotation);
 	}
 	
 	public virtual void ActivateNextZombiesCollection() {
@@ -1603,20 +1603,20 @@ public class PlayerFire1 : MonoBehaviour {
 	/// kept.
 	/// </summary>
 	public virtual void Blasta() {
-		GameObject blastindis = (GameObject)Instantiate (Blast ,BlastPos.position, BlastPos.rotation);
-		GameObject truckgo = (GameObject)Instantiate(Truck1, TruckPos1.position, TruckPos1.rotation);
-		GameObject truckgo2 = (GameObject)Instantiate(Truck2, TruckPos2.position, TruckPos2.rotation);
-		GameObject truckgo3 = (GameObject)Instantiate(Truck3, TruckPos3.position, TruckPos3.rotation);
+		Instantiate (Blast ,BlastPos.position, BlastPos.rotation);
+		Instantiate(Truck1, TruckPos1.position, TruckPos1.rotation);
+		Instantiate(Truck2, TruckPos2.position, TruckPos2.rotation);
+		Instantiate(Truck3, TruckPos3.position, TruckPos3.rotation);
 	}
 	
 	public virtual void Blastab() {
-		GameObject blastindis = (GameObject)Instantiate (Blastaa ,BlastPosa.position, BlastPosa.rotation);
+		Instantiate (Blastaa ,BlastPosa.position, BlastPosa.rotation);
 	}
 	public virtual void Blastabc() {
-		GameObject blastindis = (GameObject)Instantiate (Blastabb ,BlastPosab.position, BlastPosab.rotation);
+		Instantiate (Blastabb ,BlastPosab.position, BlastPosab.rotation);
 	}
 	public virtual void Blastabcd() {
-		GameObject blastindis = (GameObject)Instantiate (Blastabcc, BlastPosabc.position, BlastPosabc.rotation);
+		Instantiate (Blastabcc, BlastPosabc.position, BlastPosabc.rotation);
 	}
 	
 	/// <summary>
