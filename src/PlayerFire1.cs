@@ -227,7 +227,7 @@ public class PlayerFire1 : MonoBehaviour {
 	
 	
 	public static float currentHealth;
-	object startTime;
+	float startTime;
 	
 	public GameObject cameraPos;
 	public Vector3 cameraVec;
