@@ -778,8 +778,10 @@ public class PlayerFire1 : MonoBehaviour {
 		if (GUI.Button(new Rect(SW*0.39f, SH*0.45f, SW*0.2f, SH*0.07f), string.Empty,guiSkin.customStyles[8]))
 		{
 			
-			if(PlayerPrefs.GetString("SoundOn")=="True") AudioListener.volume = 1;
-			if(PlayerPrefs.GetString("SoundOn")=="True") audio.PlayOneShot(buttonClick, 2);
+			if(PlayerPrefs.GetString("SoundOn")=="True"){
+				AudioListener.volume = 1;
+				audio.PlayOneShot(buttonClick, 2);
+			}
 			
 			Time.timeScale = 1;
 			isPause = false;
